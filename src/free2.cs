@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.IO;
+
+/// <summary>
+/// Enables its button only when the stage 2 best is at least 3000.
+/// </summary>
+public class free2 : MonoBehaviour
+{
+    Button button;
+    const string jsonFilePath = "Assets/data.json";
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        button = GetComponent<Button>();
+        DisplayFirstScore();
+    }
+    void DisplayFirstScore()
+    {
+         ScoreData data = LoadScoreData();
+
+        // 配列が存在し、要素が1つ以上あるか確認
+        if (data.scores != null && data.scores.Length > 0)
+        {
+            // 2番目の値を確認
+            float firstArrayFirstValue = data.scores[1];
+            // Exactly 3000 unlocks; below it the button is disabled.
+            if (firstArrayFirstValue >= 3000)
+            {
+                 button.interactable = true; // ボタンを有効化する
+            }
+            else
+            {
+                  button.interactable = false; // ボタンを無効化する
+            }
+        }
+        else
+        {
+            Debug.Log("配列が存在しないか、空です。");
+        }
+    }
+
+    ScoreData LoadScoreData()
+    {
+        // JSONファイルが存在するか確認
+        if (File.Exists(jsonFilePath))
+        {
+            // JSONをファイルから読み込んでオブジェクトに変換
+            string json = File.ReadAllText(jsonFilePath);
+            // Null from FromJson becomes an empty object so scores can be tested.
+            return JsonUtility.FromJson<ScoreData>(json) ?? new ScoreData();
+        }
+        else
+        {
+            Debug.LogError("指定されたJSONファイルが存在しません。");
+            return new ScoreData();
+        }
+    }
+
+        [System.Serializable]
+    public class ScoreData
+    {
+        public float[] scores;
+    }
+
+}
