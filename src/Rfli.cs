@@ -29,10 +29,6 @@ public class Rfli : MonoBehaviour
 
     private void Update()
     {
-        // Unlike Lfli, the motor runs only while L is held, so the -600 return speed set below is
-        // never applied by the joint.
-        move.useMotor = Input.GetKey(KeyCode.L);
-
         if (Input.GetKey(KeyCode.L))
         {
             Push = true;

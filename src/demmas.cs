@@ -18,7 +18,7 @@ public class demmas : MonoBehaviour
     // シーン切り替えを実行
     void SwitchScene()
     {
-            // Loads stage3 by name. The scene must be in the build settings.
-            SceneManager.LoadScene("stage3");
+            // Loads targetSceneName. The scene must be in the build settings.
+            SceneManager.LoadScene(targetSceneName);
     }
 }

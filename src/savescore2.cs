@@ -18,7 +18,7 @@ public void savestart(float scoredata)
         // スコアデータを更新
         if (scoreData.scores != null && scoreData.scores.Length > 1 && scoredata > scoreData.scores[1])
         {
-            scoreData.scores[0] = scoredata;
+            scoreData.scores[1] = scoredata;
         }
         // Index 3 always takes the latest score, whether or not it beat index 1.
         if (scoreData.scores != null && scoreData.scores.Length > 3)
@@ -29,7 +29,7 @@ public void savestart(float scoredata)
         {
             // エラー処理: インデックス1またはインデックス3の要素が存在しない場合
             Debug.LogError("配列の要素が不足しています。");
-            // Returning here skips the save, so a short or missing array also discards the index 0
+            // Returning here skips the save, so a short or missing array also discards the index 1
             // update above.
             return; // 早期リターンして処理を終了
         }

@@ -18,7 +18,7 @@ public void savestart(float scoredata)
         // スコアデータを更新
         if (scoreData.scores != null && scoreData.scores.Length > 2 && scoredata > scoreData.scores[2])
         {
-            scoreData.scores[0] = scoredata;
+            scoreData.scores[2] = scoredata;
         }
         if (scoreData.scores != null && scoreData.scores.Length > 3)
         {
@@ -29,7 +29,7 @@ public void savestart(float scoredata)
         {
             // エラー処理: インデックス2またはインデックス3の要素が存在しない場合
             Debug.LogError("配列の要素が不足しています。");
-            // No save happens here, so the index 0 update is lost as well.
+            // No save happens here, so the index 2 update is lost as well.
             return; // 早期リターンして処理を終了
         }
 

@@ -54,7 +54,7 @@ public class serihu : MonoBehaviour
             }
             else
             {
-                serihuText = serihuText3;
+                serihuText = serihuText2;
             }
             StartCoroutine(DisplayText());
         }
@@ -71,7 +71,7 @@ public class serihu : MonoBehaviour
             }
             else
             {
-                serihuText = serihuText2;
+                serihuText = serihuText3;
             }
             StartCoroutine(DisplayText());
         }

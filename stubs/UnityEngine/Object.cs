@@ -94,11 +94,6 @@ namespace UnityEngine
             get { return GetComponent<Transform>(); }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool CompareTag(string tag)
         {
             return this.tag == tag;
