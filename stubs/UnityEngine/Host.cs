@@ -114,11 +114,10 @@ namespace UnityEngine
 
         internal static void Clear()
         {
-            foreach (GameObject go in live)
+            foreach (GameObject go in live.ToArray())
             {
-                go.destroyed = true;
+                Object.Destroy(go);
             }
-            live.Clear();
             timers.Clear();
         }
 

@@ -10,15 +10,9 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go)
-            {
-                go.destroyed = true;
-                Host.live.Remove(go);
-            }
-            else if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-            }
+            GameObject go = (GameObject)obj;
+            go.destroyed = true;
+            Host.live.Remove(go);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
