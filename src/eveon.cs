@@ -53,8 +53,8 @@ public class eveon : MonoBehaviour
     {
         ScoreData data = LoadScoreData();
 
-        // 配列が存在し、要素が1つ以上あるか確認
-        if (data.scores != null && data.scores.Length > 0)
+        // 配列が存在し、要素が3つ以上あるか確認
+        if (data.scores != null && data.scores.Length > 2)
         {
             // 1～3番目の値を確認
             float firstArrayFirstValue = data.scores[0];
@@ -77,7 +77,7 @@ public class eveon : MonoBehaviour
         }
         else
         {
-            Debug.Log("配列が存在しないか、空です。");
+            Debug.Log("配列が存在しないか、不足しています。");
         }
     }
 

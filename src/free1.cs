@@ -37,6 +37,7 @@ public class free1 : MonoBehaviour
         }
         else
         {
+            button.interactable = false; // ボタンを無効化する
             Debug.Log("配列が存在しないか、空です。");
         }
     }

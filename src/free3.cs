@@ -20,8 +20,8 @@ public class free3 : MonoBehaviour
     {
         ScoreData data = LoadScoreData();
 
-        // 配列が存在し、要素が1つ以上あるか確認
-        if (data.scores != null && data.scores.Length > 0)
+        // 配列が存在し、要素が3つ以上あるか確認
+        if (data.scores != null && data.scores.Length > 2)
         {
             // 3番目の値を確認
             float firstArrayFirstValue = data.scores[2];
@@ -37,7 +37,8 @@ public class free3 : MonoBehaviour
         }
         else
         {
-            Debug.Log("配列が存在しないか、空です。");
+            button.interactable = false; // ボタンを無効化する
+            Debug.Log("配列が存在しないか、不足しています。");
         }
     }
 

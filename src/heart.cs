@@ -31,10 +31,8 @@ public class heart : MonoBehaviour
 
     void Update()
     {
-        // Plays the sound every frame while touching, which can stack one-shots.
         if (isColliding)
         {
-            PlayMaruSound();
             transform.localScale = originalScale * 0.65f;
         }
         else
@@ -57,6 +55,8 @@ public class heart : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("ball"))
         {
+            // Once a contact, so one-shots don't stack frame after frame.
+            PlayMaruSound();
             isColliding = true;
         }
     }

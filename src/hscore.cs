@@ -70,6 +70,11 @@ public class hscore : MonoBehaviour
 
     public void overevent()
     {
+        // While the stop is pending or A is draining, schedule no more each frame.
+        if (IsInvoking("InvokeSStop") || IsInvoking("DecreaseA"))
+        {
+            return;
+        }
         shi.SStart();
         if (serihuA == 3)
         {

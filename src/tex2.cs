@@ -21,8 +21,8 @@ public class tex2 : MonoBehaviour
     {
         ScoreData data = LoadScoreData();
 
-        // 配列が存在し、要素が1つ以上あるか確認
-        if (data.scores != null && data.scores.Length > 0)
+        // 配列が存在し、要素が2つ以上あるか確認
+        if (data.scores != null && data.scores.Length > 1)
         {
             // 2番目の値を表示
             float firstArrayFirstValue = data.scores[1];
@@ -39,7 +39,7 @@ public class tex2 : MonoBehaviour
         }
         else
         {
-            Debug.Log("配列が存在しないか、空です。");
+            Debug.Log("配列が存在しないか、不足しています。");
         }
     }
 

@@ -21,8 +21,8 @@ public class tex3 : MonoBehaviour
     {
         ScoreData data = LoadScoreData();
 
-        // 配列が存在し、要素が1つ以上あるか確認
-        if (data.scores != null && data.scores.Length > 0)
+        // 配列が存在し、要素が3つ以上あるか確認
+        if (data.scores != null && data.scores.Length > 2)
         {
             // 3番目の値を表示
             float firstArrayFirstValue = data.scores[2];
@@ -39,7 +39,7 @@ public class tex3 : MonoBehaviour
         }
         else
         {
-            Debug.Log("配列が存在しないか、空です。");
+            Debug.Log("配列が存在しないか、不足しています。");
         }
     }
 

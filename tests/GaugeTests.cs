@@ -45,8 +45,11 @@ public class GaugeTests : GameTest
         Assert.Equal("4", line.text);
         Host.Run(3f);
         Assert.False(smash.GetBool("smash"));
-        Assert.True(hs.A < 500);
-        Host.Run(10f);
+        Host.Run(4.5f);
+        Assert.Equal(495, hs.A);
+        Assert.False(smash.GetBool("smash"));
+        hs.A = 27;
+        Host.Run(5f);
         Assert.Equal(25, hs.A);
         Assert.Equal("5", line.text);
 

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -21,6 +22,29 @@ public class ScreenTests : GameTest
         Assert.Equal("select", Scene);
         Click("stage2");
         Assert.Equal("stage2", Scene);
+    }
+
+    [Fact]
+    public void SelectWithAShortOrMissingScoreFileOpensOnlyWhatItHolds()
+    {
+        TextWriter stderr = System.Console.Error;
+        StringWriter log = new StringWriter();
+        System.Console.SetError(log);
+        Scores(3000);
+        Load("select");
+        Assert.True(Get<Button>("stage2").interactable);
+        Assert.False(Get<Button>("stage3").interactable);
+        Assert.False(Get<Button>("bonus").interactable);
+        Scores(2999, 3000);
+        Load("select");
+        Assert.Equal("最高スコア3000", Get<Text>("best2").text);
+        Assert.True(Get<Button>("stage3").interactable);
+        Assert.False(Get<Button>("bonus").interactable);
+        File.Delete("Assets/data.json");
+        Load("select");
+        System.Console.SetError(stderr);
+        Assert.False(Get<Button>("stage2").interactable);
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Theory]

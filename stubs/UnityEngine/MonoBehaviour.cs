@@ -31,6 +31,11 @@ namespace UnityEngine
         {
             Host.timers.RemoveAll(t => t.owner == this && t.method == methodName);
         }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Host.timers.Exists(t => t.owner == this && t.method == methodName);
+        }
     }
 
     public class Coroutine
